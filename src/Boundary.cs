@@ -1,0 +1,19 @@
+/*
+ * A plain serializable pair of 2D corners, both zero by default.
+ */
+using UnityEngine;
+using System;
+
+[Serializable]
+public class Boundary
+{
+	public Vector2 min;
+	
+	public Vector2 max;
+	
+	public Boundary()
+	{
+		min = Vector2.zero;
+		max = Vector2.zero;
+	}
+}

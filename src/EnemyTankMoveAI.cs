@@ -1,0 +1,328 @@
+using System;
+using UnityEngine;
+using Boo.Lang.Runtime;
+using UnityScript.Lang;
+
+[Serializable]
+public class EnemyTankMoveAI : MonoBehaviour
+{
+    public GameObject AICollider;
+    private bool moveForward;
+    private bool moveBackward;
+    private bool isStopped;
+    private bool isNewRandomRequired;
+    public int i1;
+    public float turnLeftTimer;
+    public float turnRightTimer;
+
+    public EnemyTankMoveAI()
+    {
+        isStopped = true;
+        isNewRandomRequired = true;
+        turnLeftTimer = 3f;
+        turnRightTimer = 3f;
+    }
+
+    public virtual void Update()
+    {
+        var moveTheTank = true;
+        Debug.Log((object) RuntimeServices.op_Addition("is stopped = ",
+            (object) isStopped));
+        if (isNewRandomRequired == moveTheTank)
+        {
+            i1 = UnityBuiltins.parseInt(UnityEngine.Random.RandomRange(1, 4));
+            isNewRandomRequired = false;
+        }
+
+        RaycastHit hitInfo = new RaycastHit();
+        RaycastHit hitInfo1 = new RaycastHit();
+        Vector3 direction = this.transform.TransformDirection(Vector3.left);
+        Vector3 direction1 = this.transform.TransformDirection(Vector3.right);
+        Ray ray = new Ray(this.transform.position, direction);
+        Ray ray1 = new Ray(this.transform.position, direction1);
+        if ((bool) Physics.Raycast(ray, out hitInfo) &&
+            (bool) Physics.Raycast(ray1, out hitInfo1))
+        {
+            Debug.DrawLine(this.transform.position, hitInfo.point);
+            Debug.DrawLine(this.transform.position, hitInfo1.point);
+            if ((double) hitInfo.distance >= 40d && isStopped == moveTheTank && i1 == 1)
+            {
+                MoveForward();
+                isStopped = false;
+            }
+            else
+            {
+                if ((double) hitInfo1.distance >= 40d && isStopped == moveTheTank && i1 == 1)
+                {
+                    MoveBackward();
+                    isStopped = false;
+                    isNewRandomRequired = true;
+                }
+                else
+                {
+                    if (isStopped == moveTheTank && i1 == 2 && turnLeftTimer > 0.0)
+                    {
+                        turnLeftTimer -= Time.fixedDeltaTime;
+                        TurnLeft();
+                        isStopped = false;
+                    }
+                    else
+                    {
+                        if (!isStopped && i1 == 2 && turnLeftTimer > 0.0)
+                            turnLeftTimer -= Time.fixedDeltaTime;
+                        else
+                        {
+                            if (isStopped == moveTheTank && i1 == 2 && turnLeftTimer <= 0.0)
+                            {
+                                Stop();
+                                isStopped = true;
+                            }
+                            else
+                            {
+                                if (!isStopped && i1 == 2 && turnLeftTimer <= 0.0)
+                                {
+                                    turnLeftTimer = 3f;
+                                    isNewRandomRequired = true;
+                                    Stop();
+                                    isStopped = true;
+                                }
+                                else
+                                {
+                                    if (isStopped == moveTheTank && i1 == 3 &&
+                                        turnRightTimer > 0.0)
+                                    {
+                                        turnRightTimer -= Time.fixedDeltaTime;
+                                        TurnRight();
+                                        isStopped = false;
+                                    }
+                                    else
+                                    {
+                                        if (!isStopped && i1 == 3 && turnRightTimer > 0.0)
+                                            turnRightTimer -= Time.fixedDeltaTime;
+                                        else
+                                        {
+                                            if (isStopped == moveTheTank && i1 == 3 &&
+                                                turnRightTimer <= 0.0)
+                                            {
+                                                Stop();
+                                                isStopped = true;
+                                            }
+                                            else
+                                            {
+                                                if (!isStopped && i1 == 3 &&
+                                                    turnRightTimer <= 0.0)
+                                                {
+                                                    turnRightTimer = 3f;
+                                                    isNewRandomRequired = true;
+                                                    Stop();
+                                                    isStopped = true;
+                                                }
+                                                else
+                                                {
+                                                    if ((double) hitInfo.distance < 40d &&
+                                                        !isStopped && i1 == 1)
+                                                    {
+                                                        Stop();
+                                                        isStopped = true;
+                                                    }
+                                                    else
+                                                    {
+                                                        if ((double) hitInfo1.distance < 40d &&
+                                                            !isStopped && i1 == 1)
+                                                        {
+                                                            Stop();
+                                                            isStopped = true;
+                                                        }
+                                                    }
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+            }
+        }
+    }
+
+    public virtual void MoveForward()
+    {
+        JointMotor motor;
+        motor = GameObject.Find("TekerSag1(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = 100f;
+        GameObject.Find("TekerSag1(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSag2(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = 100f;
+        GameObject.Find("TekerSag2(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSag3(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = 100f;
+        GameObject.Find("TekerSag3(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSag4(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = 100f;
+        GameObject.Find("TekerSag4(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSag5(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = 100f;
+        GameObject.Find("TekerSag5(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSol1(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = 100f;
+        GameObject.Find("TekerSol1(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSol2(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = 100f;
+        GameObject.Find("TekerSol2(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSol3(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = 100f;
+        GameObject.Find("TekerSol3(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSol4(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = 100f;
+        GameObject.Find("TekerSol4(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSol5(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = 100f;
+        GameObject.Find("TekerSol5(Enemy)").hingeJoint.motor = motor;
+    }
+
+    public virtual void Stop()
+    {
+        JointMotor motor;
+        motor = GameObject.Find("TekerSag1(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = 0f;
+        GameObject.Find("TekerSag1(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSag2(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = 0f;
+        GameObject.Find("TekerSag2(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSag3(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = 0f;
+        GameObject.Find("TekerSag3(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSag4(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = 0f;
+        GameObject.Find("TekerSag4(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSag5(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = 0f;
+        GameObject.Find("TekerSag5(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSol1(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = 0f;
+        GameObject.Find("TekerSol1(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSol2(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = 0f;
+        GameObject.Find("TekerSol2(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSol3(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = 0f;
+        GameObject.Find("TekerSol3(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSol4(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = 0f;
+        GameObject.Find("TekerSol4(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSol5(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = 0f;
+        GameObject.Find("TekerSol5(Enemy)").hingeJoint.motor = motor;
+    }
+
+    public virtual void MoveBackward()
+    {
+        JointMotor motor;
+        motor = GameObject.Find("TekerSag1(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = -100f;
+        GameObject.Find("TekerSag1(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSag2(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = -100f;
+        GameObject.Find("TekerSag2(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSag3(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = -100f;
+        GameObject.Find("TekerSag3(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSag4(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = -100f;
+        GameObject.Find("TekerSag4(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSag5(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = -100f;
+        GameObject.Find("TekerSag5(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSol1(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = -100f;
+        GameObject.Find("TekerSol1(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSol2(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = -100f;
+        GameObject.Find("TekerSol2(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSol3(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = -100f;
+        GameObject.Find("TekerSol3(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSol4(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = -100f;
+        GameObject.Find("TekerSol4(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSol5(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = -100f;
+        GameObject.Find("TekerSol5(Enemy)").hingeJoint.motor = motor;
+    }
+
+    public virtual void TurnLeft()
+    {
+        JointMotor motor;
+        motor = GameObject.Find("TekerSag1(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = -100f;
+        GameObject.Find("TekerSag1(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSag2(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = -100f;
+        GameObject.Find("TekerSag2(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSag3(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = -100f;
+        GameObject.Find("TekerSag3(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSag4(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = -100f;
+        GameObject.Find("TekerSag4(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSag5(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = -100f;
+        GameObject.Find("TekerSag5(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSol1(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = 100f;
+        GameObject.Find("TekerSol1(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSol2(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = 100f;
+        GameObject.Find("TekerSol2(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSol3(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = 100f;
+        GameObject.Find("TekerSol3(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSol4(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = 100f;
+        GameObject.Find("TekerSol4(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSol5(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = 100f;
+        GameObject.Find("TekerSol5(Enemy)").hingeJoint.motor = motor;
+    }
+
+    public virtual void TurnRight()
+    {
+        JointMotor motor;
+        motor = GameObject.Find("TekerSag1(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = 100f;
+        GameObject.Find("TekerSag1(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSag2(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = 100f;
+        GameObject.Find("TekerSag2(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSag3(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = 100f;
+        GameObject.Find("TekerSag3(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSag4(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = 100f;
+        GameObject.Find("TekerSag4(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSag5(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = 100f;
+        GameObject.Find("TekerSag5(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSol1(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = -100f;
+        GameObject.Find("TekerSol1(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSol2(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = -100f;
+        GameObject.Find("TekerSol2(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSol3(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = -100f;
+        GameObject.Find("TekerSol3(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSol4(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = -100f;
+        GameObject.Find("TekerSol4(Enemy)").hingeJoint.motor = motor;
+        motor = GameObject.Find("TekerSol5(Enemy)").hingeJoint.motor;
+        motor.targetVelocity = -100f;
+        GameObject.Find("TekerSol5(Enemy)").hingeJoint.motor = motor;
+    }
+
+    public virtual void Main()
+    {
+    }
+}

@@ -1,0 +1,51 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class HingeDonerGovdeRotate : MonoBehaviour
+{
+    public GUITexture leftPicture;
+    public GUITexture rightPicture;
+    private int i;
+
+    public HingeDonerGovdeRotate()
+    {
+    }
+
+    public virtual void Update()
+    {
+        i = 0;
+        while (i < Input.touches.Length)
+        {
+            if (Input.touches[i].phase == TouchPhase.Began)
+            {
+                if (leftPicture.HitTest((Vector3) Input.touches[i].position))
+                {
+                    JointMotor motor = this.gameObject.hingeJoint.motor;
+                    motor.targetVelocity = -20f;
+                    this.gameObject.hingeJoint.motor = motor;
+                }
+                else
+                {
+                    if (rightPicture.HitTest((Vector3) Input.touches[i].position))
+                    {
+                        JointMotor motor = this.gameObject.hingeJoint.motor;
+                        motor.targetVelocity = 20f;
+                        this.gameObject.hingeJoint.motor = motor;
+                    }
+                }
+            }
+            if (Input.touches[i].phase == TouchPhase.Ended)
+            {
+                JointMotor motor = this.hingeJoint.motor;
+                motor.targetVelocity = 0f;
+                this.hingeJoint.motor = motor;
+            }
+            ++i;
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}
