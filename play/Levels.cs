@@ -106,8 +106,9 @@ public static class Levels
         govde.tag = "Player";
         Body(govde, 1000, true);
         Add<AudioSource>(govde, a => a.clip = Clip("engine", 1));
-        Add<HingeJoint>(Make("Doner_Govde", V(0, 5, 0)));
-        Add<HingeDonerGovdeRotate>(GameObject.Find("Doner_Govde"), h => { h.leftPicture = turretLeft; h.rightPicture = turretRight; });
+        var turret = Make("Doner_Govde", V(0, 5, 0));
+        Add<HingeJoint>(turret);
+        Add<HingeDonerGovdeRotate>(turret, h => { h.leftPicture = turretLeft; h.rightPicture = turretRight; });
         var crosshairCube = Make("Crosshair_Cube", V(0, 0, 0));
         var top = Make("Top", V(0, 14, 0));
         top.transform.rotation = Quaternion.Euler(74, 0, 0);
@@ -161,8 +162,9 @@ public static class Levels
         Add<Camera>(camera);
         Add<SmoothFollow>(camera, s => s.target = top.transform);
         Add<GUIText>(Make("Anchor_Text", V(0.5f, 0.95f, 0)), t => { t.text = "Anchor"; t.color = new Color(1, 1, 1, 0); });
-        Add<GUIText>(Make("Score", V(0.1f, 0.95f, 0)));
-        Add<ScoreModifier>(GameObject.Find("Score"));
+        var score = Make("Score", V(0.1f, 0.95f, 0));
+        Add<GUIText>(score);
+        Add<ScoreModifier>(score);
 
         // The panel and the copy of its second page, closed by the OK button.
         Texture("Gui", 0.5f, 0.6f, 0.5f, 0.3f);
@@ -171,8 +173,7 @@ public static class Levels
         Add<okbuttondestroyer>(Texture("OK", 0.5f, 0.4f).gameObject);
 
         // The enemy tank, in front of the player's gun.
-        Box("Govde(Enemy)", V(0, 4, 12), V(4, 2, 8));
-        Add<EnemyTankMoveAI>(GameObject.Find("Govde(Enemy)"));
+        Add<EnemyTankMoveAI>(Box("Govde(Enemy)", V(0, 4, 12), V(4, 2, 8)));
         for (int i = 1; i <= 5; i++)
         {
             Add<HingeJoint>(Make("TekerSag" + i + "(Enemy)", V(2.5f, 1.1f, 8.5f + 1.75f * (i - 1))), h => h.breakForce = 30000);

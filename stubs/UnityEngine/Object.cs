@@ -23,7 +23,8 @@ namespace UnityEngine
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
             var source = (GameObject)original;
-            var copy = new GameObject(source.name + "(Clone)", null) { tag = source.tag, layer = source.layer };
+            var copy = new GameObject(source.name + "(Clone)") { tag = source.tag, layer = source.layer };
+            copy.components.Clear();
             foreach (var component in source.components)
                 copy.components.Add(component.CopyTo(copy));
             copy.transform.position = position;
@@ -56,12 +57,6 @@ namespace UnityEngine
         {
             this.name = name;
             AddComponent(typeof(Transform));
-            Host.live.Add(this);
-        }
-
-        internal GameObject(string name, Transform unused)
-        {
-            this.name = name;
             Host.live.Add(this);
         }
 
