@@ -18,14 +18,16 @@ namespace UnityEngine
 
         internal bool Overlaps(Collider other)
         {
+            Vector3 min = Min, max = Max, otherMin = other.Min, otherMax = other.Max;
             for (int axis = 0; axis < 3; axis++)
-                if (Min[axis] >= other.Max[axis] || other.Min[axis] >= Max[axis]) return false;
+                if (min[axis] >= otherMax[axis] || otherMin[axis] >= max[axis]) return false;
             return true;
         }
 
         internal Vector3 ClosestPoint(Vector3 point)
         {
-            for (int axis = 0; axis < 3; axis++) point[axis] = Math.Clamp(point[axis], Min[axis], Max[axis]);
+            Vector3 min = Min, max = Max;
+            for (int axis = 0; axis < 3; axis++) point[axis] = Math.Clamp(point[axis], min[axis], max[axis]);
             return point;
         }
 
@@ -33,11 +35,12 @@ namespace UnityEngine
         internal bool Entry(Ray ray, out float distance, out Vector3 normal)
         {
             float near = float.NegativeInfinity, far = float.PositiveInfinity;
+            Vector3 min = Min, max = Max;
             bool inside = true;
             normal = Vector3.zero;
             for (int axis = 0; axis < 3; axis++)
             {
-                float origin = ray.origin[axis], direction = ray.direction[axis], lo = Min[axis], hi = Max[axis];
+                float origin = ray.origin[axis], direction = ray.direction[axis], lo = min[axis], hi = max[axis];
                 inside &= origin > lo && origin < hi;
                 if (Math.Abs(direction) < 1e-7f)
                 {
