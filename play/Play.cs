@@ -1,7 +1,7 @@
 // The example host: starts in Garage_Begin and reads one line a frame. A line holds words
-// `Phase:Object` (a touch at the centre of that object's GUI texture) and KeyCode names held down;
-// an empty line is a frame with no input; a last word `*N` repeats the frame N times. `show Object`
-// prints that object's state and steps no frame.
+// `Phase:Object` (a touch at the centre of that object's GUI texture; the n-th such word of a line
+// is finger n) and KeyCode names held down; an empty line is a frame with no input; a last word `*N`
+// repeats the frame N times. `show Object` prints that object's state and steps no frame.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -48,7 +48,7 @@ public static class Play
             var parts = word.Split(':', 2);
             var texture = parts.Length == 2 ? GameObject.Find(parts[1])?.guiTexture : null;
             if (texture && Enum.TryParse(parts[0], out TouchPhase phase))
-                touches.Add(new Touch { phase = phase, position = new Vector2(texture.transform.position.x * Screen.width, texture.transform.position.y * Screen.height) });
+                touches.Add(new Touch { phase = phase, fingerId = touches.Count, position = new Vector2(texture.transform.position.x * Screen.width, texture.transform.position.y * Screen.height) });
             else if (Enum.TryParse(word, out KeyCode key)) keys.Add(key);
             else Console.Error.WriteLine("not understood: " + word);
         }

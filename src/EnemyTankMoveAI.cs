@@ -62,14 +62,14 @@ public class EnemyTankMoveAI : MonoBehaviour
                 {
                     if (isStopped == moveTheTank && i1 == 2 && turnLeftTimer > 0.0)
                     {
-                        turnLeftTimer -= Time.fixedDeltaTime;
+                        turnLeftTimer -= Time.deltaTime;
                         TurnLeft();
                         isStopped = false;
                     }
                     else
                     {
                         if (!isStopped && i1 == 2 && turnLeftTimer > 0.0)
-                            turnLeftTimer -= Time.fixedDeltaTime;
+                            turnLeftTimer -= Time.deltaTime;
                         else
                         {
                             if (isStopped == moveTheTank && i1 == 2 && turnLeftTimer <= 0.0)
@@ -91,14 +91,14 @@ public class EnemyTankMoveAI : MonoBehaviour
                                     if (isStopped == moveTheTank && i1 == 3 &&
                                         turnRightTimer > 0.0)
                                     {
-                                        turnRightTimer -= Time.fixedDeltaTime;
+                                        turnRightTimer -= Time.deltaTime;
                                         TurnRight();
                                         isStopped = false;
                                     }
                                     else
                                     {
                                         if (!isStopped && i1 == 3 && turnRightTimer > 0.0)
-                                            turnRightTimer -= Time.fixedDeltaTime;
+                                            turnRightTimer -= Time.deltaTime;
                                         else
                                         {
                                             if (isStopped == moveTheTank && i1 == 3 &&
@@ -133,6 +133,8 @@ public class EnemyTankMoveAI : MonoBehaviour
                                                             Stop();
                                                             isStopped = true;
                                                         }
+                                                        else if (isStopped && i1 == 1)
+                                                            isNewRandomRequired = true;
                                                     }
                                                 }
                                             }

@@ -7,6 +7,7 @@ public class HingeDonerGovdeRotate : MonoBehaviour
     public GUITexture leftPicture;
     public GUITexture rightPicture;
     private int i;
+    private int rotateFingerId;
 
     public HingeDonerGovdeRotate()
     {
@@ -24,6 +25,7 @@ public class HingeDonerGovdeRotate : MonoBehaviour
                     JointMotor motor = this.gameObject.hingeJoint.motor;
                     motor.targetVelocity = -20f;
                     this.gameObject.hingeJoint.motor = motor;
+                    rotateFingerId = Input.touches[i].fingerId;
                 }
                 else
                 {
@@ -32,10 +34,11 @@ public class HingeDonerGovdeRotate : MonoBehaviour
                         JointMotor motor = this.gameObject.hingeJoint.motor;
                         motor.targetVelocity = 20f;
                         this.gameObject.hingeJoint.motor = motor;
+                        rotateFingerId = Input.touches[i].fingerId;
                     }
                 }
             }
-            if (Input.touches[i].phase == TouchPhase.Ended)
+            if (Input.touches[i].phase == TouchPhase.Ended && Input.touches[i].fingerId == rotateFingerId)
             {
                 JointMotor motor = this.hingeJoint.motor;
                 motor.targetVelocity = 0f;

@@ -16,7 +16,8 @@ public class TankHeadDisable : MonoBehaviour
 		if ( GameObject.Find("TekerSag1(Enemy)").hingeJoint == null )
 		{
 			((AIAtes)GameObject.Find("Top(Enemy)").GetComponent(typeof(AIAtes))).enabled = false;
-			this.gameObject.AddComponent(typeof(Rigidbody));
+			if ( this.gameObject.rigidbody == null )
+				this.gameObject.AddComponent(typeof(Rigidbody));
 			UnityEngine.Object.Destroy(GameObject.Find("TekerKoruyucuCollider1(Enemy)"));
 			if ( counter == 0 && this.gameObject.rigidbody != null )
 			{

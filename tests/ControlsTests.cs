@@ -46,6 +46,8 @@ public class ControlsTests
         Assert.Equal(0, Motor("Doner_Govde"));
         Input("Began:Turret_Right");
         Assert.Equal(20, Motor("Doner_Govde"));
+        Input("Stationary:Turret_Right Ended:Aim");
+        Assert.Equal(20, Motor("Doner_Govde"));
     }
 
     [Fact]

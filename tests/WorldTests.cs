@@ -120,7 +120,7 @@ public class WorldTests
     }
 
     [Fact]
-    public void EnemyTankChoosesBackOrStaysByTheRoomEachRayFinds()
+    public void EnemyTankChoosesBackStopOrAgainByTheRoomEachRayFinds()
     {
         Roam(1);
         Put("Wall_Left", -20, 5, 20);
@@ -129,10 +129,15 @@ public class WorldTests
         Assert.Equal(-100, Motor("TekerSol2(Enemy)"));
 
         Roam(1);
+        Input("*3");
         Put("Wall_Left", -20, 5, 20);
         Put("Wall_Right", 20, 5, 20);
-        Input("*5");
+        Input("");
         Assert.Equal(0, Motor("TekerSag2(Enemy)"));
+        Input("*5");
+        Assert.NotEqual(1, Get<EnemyTankMoveAI>("Govde(Enemy)").i1);
+        Assert.Equal(-Motor("TekerSag2(Enemy)"), Motor("TekerSol2(Enemy)"));
+        Assert.Equal(100, System.Math.Abs(Motor("TekerSag2(Enemy)")));
 
         Roam(1);
         Put("Wall_Right", 100, 5, 500);
@@ -179,9 +184,16 @@ public class WorldTests
         Start("Terrain1");
         Input("");
         Get<ScoreModifier>("Score").AddScore(7);
+        Body("shell", 0, 3, -58);
+        Input("");
+        Assert.False(GameObject.Find("End_Frame(Clone)"));
         Put("Govde", 0, 3, -58);
         Input("");
-        Assert.True(GameObject.Find("End_Frame(Clone)"));
+        Put("Govde", 0, 3, 0);
+        Input("");
+        Put("Govde", 0, 3, -58);
+        Input("");
+        Assert.Equal(1, Count("End_Frame(Clone)"));
         Input("Began:End_Frame(Clone)");
         Assert.Equal("Garage_Begin", Application.loadedLevelName);
         Assert.Contains("Player Score=7", File.ReadAllText("PlayerPrefs.txt"));
