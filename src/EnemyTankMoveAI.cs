@@ -1,7 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 
 [Serializable]
 public class EnemyTankMoveAI : MonoBehaviour
@@ -26,11 +24,10 @@ public class EnemyTankMoveAI : MonoBehaviour
     public virtual void Update()
     {
         var moveTheTank = true;
-        Debug.Log((object) RuntimeServices.op_Addition("is stopped = ",
-            (object) isStopped));
+        Debug.Log("is stopped = " + isStopped);
         if (isNewRandomRequired == moveTheTank)
         {
-            i1 = UnityBuiltins.parseInt(UnityEngine.Random.RandomRange(1, 4));
+            i1 = UnityEngine.Random.RandomRange(1, 4);
             isNewRandomRequired = false;
         }
 
