@@ -23,33 +23,32 @@ public class EnemyTankMoveAI : MonoBehaviour
 
     public virtual void Update()
     {
-        var moveTheTank = true;
         Debug.Log("is stopped = " + isStopped);
-        if (isNewRandomRequired == moveTheTank)
+        if (isNewRandomRequired)
         {
             i1 = UnityEngine.Random.RandomRange(1, 4);
             isNewRandomRequired = false;
         }
 
-        RaycastHit hitInfo = new RaycastHit();
-        RaycastHit hitInfo1 = new RaycastHit();
-        Vector3 direction = this.transform.TransformDirection(Vector3.left);
-        Vector3 direction1 = this.transform.TransformDirection(Vector3.right);
-        Ray ray = new Ray(this.transform.position, direction);
-        Ray ray1 = new Ray(this.transform.position, direction1);
-        if ((bool) Physics.Raycast(ray, out hitInfo) &&
-            (bool) Physics.Raycast(ray1, out hitInfo1))
+        RaycastHit leftHit;
+        RaycastHit rightHit;
+        Vector3 leftDirection = this.transform.TransformDirection(Vector3.left);
+        Vector3 rightDirection = this.transform.TransformDirection(Vector3.right);
+        Ray leftRay = new Ray(this.transform.position, leftDirection);
+        Ray rightRay = new Ray(this.transform.position, rightDirection);
+        if (Physics.Raycast(leftRay, out leftHit) &&
+            Physics.Raycast(rightRay, out rightHit))
         {
-            Debug.DrawLine(this.transform.position, hitInfo.point);
-            Debug.DrawLine(this.transform.position, hitInfo1.point);
-            if ((double) hitInfo.distance >= 40d && isStopped == moveTheTank && i1 == 1)
+            Debug.DrawLine(this.transform.position, leftHit.point);
+            Debug.DrawLine(this.transform.position, rightHit.point);
+            if (leftHit.distance >= 40 && isStopped && i1 == 1)
             {
                 MoveForward();
                 isStopped = false;
             }
             else
             {
-                if ((double) hitInfo1.distance >= 40d && isStopped == moveTheTank && i1 == 1)
+                if (rightHit.distance >= 40 && isStopped && i1 == 1)
                 {
                     MoveBackward();
                     isStopped = false;
@@ -57,7 +56,7 @@ public class EnemyTankMoveAI : MonoBehaviour
                 }
                 else
                 {
-                    if (isStopped == moveTheTank && i1 == 2 && turnLeftTimer > 0.0)
+                    if (isStopped && i1 == 2 && turnLeftTimer > 0.0)
                     {
                         turnLeftTimer -= Time.deltaTime;
                         TurnLeft();
@@ -69,7 +68,7 @@ public class EnemyTankMoveAI : MonoBehaviour
                             turnLeftTimer -= Time.deltaTime;
                         else
                         {
-                            if (isStopped == moveTheTank && i1 == 2 && turnLeftTimer <= 0.0)
+                            if (isStopped && i1 == 2 && turnLeftTimer <= 0.0)
                             {
                                 Stop();
                                 isStopped = true;
@@ -85,7 +84,7 @@ public class EnemyTankMoveAI : MonoBehaviour
                                 }
                                 else
                                 {
-                                    if (isStopped == moveTheTank && i1 == 3 &&
+                                    if (isStopped && i1 == 3 &&
                                         turnRightTimer > 0.0)
                                     {
                                         turnRightTimer -= Time.deltaTime;
@@ -98,7 +97,7 @@ public class EnemyTankMoveAI : MonoBehaviour
                                             turnRightTimer -= Time.deltaTime;
                                         else
                                         {
-                                            if (isStopped == moveTheTank && i1 == 3 &&
+                                            if (isStopped && i1 == 3 &&
                                                 turnRightTimer <= 0.0)
                                             {
                                                 Stop();
@@ -116,7 +115,7 @@ public class EnemyTankMoveAI : MonoBehaviour
                                                 }
                                                 else
                                                 {
-                                                    if ((double) hitInfo.distance < 40d &&
+                                                    if (leftHit.distance < 40 &&
                                                         !isStopped && i1 == 1)
                                                     {
                                                         Stop();
@@ -124,7 +123,7 @@ public class EnemyTankMoveAI : MonoBehaviour
                                                     }
                                                     else
                                                     {
-                                                        if ((double) hitInfo1.distance < 40d &&
+                                                        if (rightHit.distance < 40 &&
                                                             !isStopped && i1 == 1)
                                                         {
                                                             Stop();
