@@ -9,10 +9,6 @@ public class HingeDonerGovdeRotate : MonoBehaviour
     private int i;
     private int rotateFingerId;
 
-    public HingeDonerGovdeRotate()
-    {
-    }
-
     public virtual void Update()
     {
         i = 0;
@@ -20,7 +16,7 @@ public class HingeDonerGovdeRotate : MonoBehaviour
         {
             if (Input.touches[i].phase == TouchPhase.Began)
             {
-                if (leftPicture.HitTest((Vector3) Input.touches[i].position))
+                if (leftPicture.HitTest(Input.touches[i].position))
                 {
                     JointMotor motor = this.gameObject.hingeJoint.motor;
                     motor.targetVelocity = -20f;
@@ -29,7 +25,7 @@ public class HingeDonerGovdeRotate : MonoBehaviour
                 }
                 else
                 {
-                    if (rightPicture.HitTest((Vector3) Input.touches[i].position))
+                    if (rightPicture.HitTest(Input.touches[i].position))
                     {
                         JointMotor motor = this.gameObject.hingeJoint.motor;
                         motor.targetVelocity = 20f;

@@ -12,10 +12,6 @@ public class HingeMoveSag : MonoBehaviour
     public GUITexture rightPicture;
     private int i;
 
-    public HingeMoveSag()
-    {
-    }
-
     public virtual void Start()
     {
         this.transform.localScale = this.transform.localScale +
@@ -29,36 +25,32 @@ public class HingeMoveSag : MonoBehaviour
         {
             if (Input.touches[i].phase != TouchPhase.Stationary)
                 continue;
-            if (forwardPicture.HitTest((Vector3) Input.touches[i].position) &&
-                (float) maxVelocityForward > this.hingeJoint.motor.targetVelocity)
+            if (forwardPicture.HitTest(Input.touches[i].position) &&
+                maxVelocityForward > this.hingeJoint.motor.targetVelocity)
             {
-                float velocity = this.hingeJoint.motor.targetVelocity + 5f;
                 JointMotor motor = this.hingeJoint.motor;
-                motor.targetVelocity = velocity;
+                motor.targetVelocity += 5f;
                 this.hingeJoint.motor = motor;
             }
-            if (backwardPicture.HitTest((Vector3) Input.touches[i].position) &&
-                (float) -maxVelocityBackward < this.hingeJoint.motor.targetVelocity)
+            if (backwardPicture.HitTest(Input.touches[i].position) &&
+                -maxVelocityBackward < this.hingeJoint.motor.targetVelocity)
             {
-                float velocity = this.hingeJoint.motor.targetVelocity - 5f;
                 JointMotor motor = this.hingeJoint.motor;
-                motor.targetVelocity = velocity;
+                motor.targetVelocity -= 5f;
                 this.hingeJoint.motor = motor;
             }
-            if (rightPicture.HitTest((Vector3) Input.touches[i].position) &&
-                (float) maxVelocityForward > this.hingeJoint.motor.targetVelocity)
+            if (rightPicture.HitTest(Input.touches[i].position) &&
+                maxVelocityForward > this.hingeJoint.motor.targetVelocity)
             {
-                float velocity = this.hingeJoint.motor.targetVelocity + 5f;
                 JointMotor motor = this.hingeJoint.motor;
-                motor.targetVelocity = velocity;
+                motor.targetVelocity += 5f;
                 this.hingeJoint.motor = motor;
             }
-            if (leftPicture.HitTest((Vector3) Input.touches[i].position) &&
-                (float) -maxVelocityBackward < this.hingeJoint.motor.targetVelocity)
+            if (leftPicture.HitTest(Input.touches[i].position) &&
+                -maxVelocityBackward < this.hingeJoint.motor.targetVelocity)
             {
-                float velocity = this.hingeJoint.motor.targetVelocity - 5f;
                 JointMotor motor = this.hingeJoint.motor;
-                motor.targetVelocity = velocity;
+                motor.targetVelocity -= 5f;
                 this.hingeJoint.motor = motor;
             }
         }
