@@ -8,7 +8,6 @@ public class AimButton : MonoBehaviour {
 	
 	void Update ()
 	{
-		bool a = true;
 		for (i = 0; i < Input.touches.Length; i++) 
 		{
 			if(guiTexture.HitTest(Input.touches[i].position))
@@ -18,7 +17,7 @@ public class AimButton : MonoBehaviour {
 					camera1.enabled = true;
 					crosshair.enabled = true;
 				}
-				else if(Input.touches[i].phase == TouchPhase.Began && camera1.enabled == a)
+				else if(Input.touches[i].phase == TouchPhase.Began && camera1.enabled)
 				{
 					camera1.enabled = false;
 					crosshair.enabled = false;

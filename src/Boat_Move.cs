@@ -17,7 +17,6 @@ public class Boat_Move : MonoBehaviour {
 	bool isanchored = true;
 
 	void Update () {
-		bool a = true;
 		for (i = 0; i < Input.touches.Length; i++) 
 		{
 		if(Input.touches[i].phase == TouchPhase.Began)
@@ -29,7 +28,7 @@ public class Boat_Move : MonoBehaviour {
 				GameObject.Find("attack_boat").rigidbody.constraints = RigidbodyConstraints.FreezePosition;
 				isanchored = true;
 				}
-				else if(isanchored == a)
+				else if(isanchored)
 				{
 				GameObject.Find("attack_boat").rigidbody.constraints = RigidbodyConstraints.None;
 				isanchored = false;
@@ -46,13 +45,11 @@ public class Boat_Move : MonoBehaviour {
 					brwheelcollider.motorTorque = 1;
 					flwheelcollider.motorTorque = 1;
 					frwheelcollider.motorTorque = 1;
-					int a1 = 800;
 					JointMotor motor1 = GameObject.Find("pervane1").hingeJoint.motor;
-					motor1.targetVelocity = a1;
+					motor1.targetVelocity = 800;
 					GameObject.Find("pervane1").hingeJoint.motor = motor1;
-					int b = 800;
 					JointMotor motor2 = GameObject.Find("pervane2").hingeJoint.motor;
-					motor2.targetVelocity = b;
+					motor2.targetVelocity = 800;
 					GameObject.Find("pervane2").hingeJoint.motor = motor2;
 				}
 				else if(backwardpicture.HitTest(Input.touches[i].position))	//if you hit this image, move back
@@ -61,13 +58,11 @@ public class Boat_Move : MonoBehaviour {
 					brwheelcollider.motorTorque = -1;
 					flwheelcollider.motorTorque = -1;
 					frwheelcollider.motorTorque = -1;
-					int a2 = -800;
 					JointMotor motor1 = GameObject.Find("pervane1").hingeJoint.motor;
-					motor1.targetVelocity = a2;
+					motor1.targetVelocity = -800;
 					GameObject.Find("pervane1").hingeJoint.motor = motor1;
-					int b = -800;
 					JointMotor motor2 = GameObject.Find("pervane2").hingeJoint.motor;
-					motor2.targetVelocity = b;
+					motor2.targetVelocity = -800;
 					GameObject.Find("pervane2").hingeJoint.motor = motor2;
 				}
 				
@@ -75,40 +70,34 @@ public class Boat_Move : MonoBehaviour {
 				{
 						frwheelcollider.steerAngle = frwheelcollider.steerAngle + 0.5f;
 						flwheelcollider.steerAngle = flwheelcollider.steerAngle + 0.5f;
-						int c1 = -20;
 						JointMotor motor1 = GameObject.Find("pervane_baglayici1").hingeJoint.motor;
-						motor1.targetVelocity = c1;
+						motor1.targetVelocity = -20;
 						GameObject.Find("pervane_baglayici1").hingeJoint.motor = motor1;
-						int d = -20;
 						JointMotor motor2 = GameObject.Find("pervane_baglayici2").hingeJoint.motor;
-						motor2.targetVelocity = d;
+						motor2.targetVelocity = -20;
 						GameObject.Find("pervane_baglayici2").hingeJoint.motor = motor2;
 				}
 				else if(rightpicture.HitTest(Input.touches[i].position) && frwheelcollider.steerAngle >= -20)
 				{
 						frwheelcollider.steerAngle = frwheelcollider.steerAngle - 0.5f;
 						flwheelcollider.steerAngle = flwheelcollider.steerAngle - 0.5f;
-						int c = 20;
 						JointMotor motor1 = GameObject.Find("pervane_baglayici1").hingeJoint.motor;
-						motor1.targetVelocity = c;
+						motor1.targetVelocity = 20;
 						GameObject.Find("pervane_baglayici1").hingeJoint.motor = motor1;
-						int d = 20;
 						JointMotor motor2 = GameObject.Find("pervane_baglayici2").hingeJoint.motor;
-						motor2.targetVelocity = d;
+						motor2.targetVelocity = 20;
 						GameObject.Find("pervane_baglayici2").hingeJoint.motor = motor2;
 				}
 				else if(kapakUPpicture.HitTest(Input.touches[i].position))
 				{
-					int e = 30;
 					JointMotor motor1 = GameObject.Find("attack_boat_kapak").hingeJoint.motor;
-					motor1.targetVelocity = e;
+					motor1.targetVelocity = 30;
 					GameObject.Find("attack_boat_kapak").hingeJoint.motor = motor1;
 				}
 				else if(kapakDOWNpicture.HitTest(Input.touches[i].position))
 				{
-					int e = -30;
 					JointMotor motor1 = GameObject.Find("attack_boat_kapak").hingeJoint.motor;
-					motor1.targetVelocity = e;
+					motor1.targetVelocity = -30;
 					GameObject.Find("attack_boat_kapak").hingeJoint.motor = motor1;
 				}
 			}
@@ -118,27 +107,22 @@ public class Boat_Move : MonoBehaviour {
 					brwheelcollider.motorTorque = 0;
 					flwheelcollider.motorTorque = 0;
 					frwheelcollider.motorTorque = 0;
-					int e = 0;
 					JointMotor motor1 = GameObject.Find("attack_boat_kapak").hingeJoint.motor;
-					motor1.targetVelocity = e;
+					motor1.targetVelocity = 0;
 					GameObject.Find("attack_boat_kapak").hingeJoint.motor = motor1;
 					frwheelcollider.steerAngle = frwheelcollider.steerAngle - 0;
 					flwheelcollider.steerAngle = flwheelcollider.steerAngle - 0;
-					int k = 0;
 					JointMotor motor5 = GameObject.Find("pervane_baglayici1").hingeJoint.motor;
-					motor5.targetVelocity = k;
+					motor5.targetVelocity = 0;
 					GameObject.Find("pervane_baglayici1").hingeJoint.motor = motor5;
-					int l = 0;
 					JointMotor motor6 = GameObject.Find("pervane_baglayici2").hingeJoint.motor;
-					motor6.targetVelocity = l;
+					motor6.targetVelocity = 0;
 					GameObject.Find("pervane_baglayici2").hingeJoint.motor = motor6;
-					int m = 0;
 					JointMotor motor7 = GameObject.Find("pervane1").hingeJoint.motor;
-					motor7.targetVelocity = m;
+					motor7.targetVelocity = 0;
 					GameObject.Find("pervane1").hingeJoint.motor = motor7;
-					int n = 0;
 					JointMotor motor8 = GameObject.Find("pervane2").hingeJoint.motor;
-					motor8.targetVelocity = n;
+					motor8.targetVelocity = 0;
 					GameObject.Find("pervane2").hingeJoint.motor = motor8;
 				}				
        	 }

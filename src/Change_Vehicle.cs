@@ -4,7 +4,6 @@ public class Change_Vehicle : MonoBehaviour {
 	int i;
 	bool isVehicleChanged = false;
 	void Update () {
-		bool t = true;
 		for (i = 0; i < Input.touches.Length; i++) 
 		{
 			if(guiTexture.HitTest(Input.touches[i].position) && Input.touches[i].phase == TouchPhase.Began) 
@@ -27,17 +26,15 @@ public class Change_Vehicle : MonoBehaviour {
 					((HingeMoveSol)GameObject.Find ("TekerSol3").GetComponent(typeof(HingeMoveSol))).enabled = false;
 					((HingeMoveSol)GameObject.Find ("TekerSol4").GetComponent(typeof(HingeMoveSol))).enabled = false;
 					((HingeMoveSol)GameObject.Find ("TekerSol5").GetComponent(typeof(HingeMoveSol))).enabled = false;
-					int a = 255;
 					Color c1 = GameObject.Find("Anchor_Text").guiText.color;
-					c1.a = a;
+					c1.a = 255;
 					GameObject.Find("Anchor_Text").guiText.color = c1;	
 					isVehicleChanged = true;
 				}
-				else if(isVehicleChanged == t)
+				else if(isVehicleChanged)
 				{
-					int b = 0;
 					Color c2 = GameObject.Find("Anchor_Text").guiText.color;
-					c2.a = b;
+					c2.a = 0;
 					GameObject.Find("Anchor_Text").guiText.color = c2;
 					((HingeDonerGovdeRotate)GameObject.Find ("Doner_Govde").GetComponent(typeof(HingeDonerGovdeRotate))).enabled = true;
 					((MoveGunupdown)GameObject.Find ("Top").GetComponent(typeof(MoveGunupdown))).enabled = true;

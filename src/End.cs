@@ -6,8 +6,7 @@ public class End : MonoBehaviour {
 
 	void OnTriggerEnter(Collider other){
 		if(other.gameObject.name != "Govde" || isCreated) return;
-		GameObject clone =null;
-		clone = Instantiate(endFrame,endFrame.transform.position,endFrame.transform.rotation) as GameObject;
+		Instantiate(endFrame,endFrame.transform.position,endFrame.transform.rotation);
 		isCreated = true;
 	}
 }

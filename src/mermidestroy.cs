@@ -14,7 +14,6 @@ public class mermidestroy : MonoBehaviour
 	
 	public virtual void OnCollisionEnter()
 	{
-		Vector3 explosionPos = transform.position;
 		Collider[] colliders = Physics.OverlapSphere(transform.position,50f);
 		for ( int i = 0; i < colliders.Length; i++ )
 		{
@@ -26,8 +25,8 @@ public class mermidestroy : MonoBehaviour
 				hit.rigidbody.AddExplosionForce(80000f,transform.position,25f,3f);
 			}
 		}
-		var lateclone = UnityEngine.Object.Instantiate(ates,transform.position,transform.rotation);
-		var soundclone = UnityEngine.Object.Instantiate(patlamasesiobjesi,transform.position,transform.rotation);
+		UnityEngine.Object.Instantiate(ates,transform.position,transform.rotation);
+		UnityEngine.Object.Instantiate(patlamasesiobjesi,transform.position,transform.rotation);
 		UnityEngine.Object.Destroy(gameObject);
 	}
 	

@@ -78,9 +78,6 @@ namespace UnityEngine
         public static Quaternion Euler(float x, float y, float z) =>
             From(N.Quaternion.CreateFromYawPitchRoll(y * Deg2Rad, x * Deg2Rad, z * Deg2Rad));
 
-        // The same in radians.
-        public static Quaternion EulerRotation(float x, float y, float z) => Euler(x / Deg2Rad, y / Deg2Rad, z / Deg2Rad);
-
         public static Quaternion AngleAxis(float angle, Vector3 axis) =>
             From(N.Quaternion.CreateFromAxisAngle(N.Vector3.Normalize(axis.Numerics), angle * Deg2Rad));
 
