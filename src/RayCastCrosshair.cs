@@ -13,9 +13,9 @@ public class RayCastCrosshair : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		int layerMask = 1 << (LayerMask.NameToLayer("Ignore_Aim_Raycast") & 31);
+		int layerMask = 1 << LayerMask.NameToLayer("Ignore_Aim_Raycast");
 		layerMask = ~layerMask;
-		RaycastHit hit = default(RaycastHit);
+		RaycastHit hit;
 		Vector3 fwd = gameObject.transform.TransformDirection(Vector3.left);
 		Ray ray = new Ray(transform.position,fwd);
 		if ( Physics.Raycast(ray,out hit,float.PositiveInfinity,layerMask) )

@@ -49,9 +49,9 @@ public class TankFire : MonoBehaviour
 			{
 				audio.PlayOneShot(sound);
 				audio.Play();
-				var mermiclone = UnityEngine.Object.Instantiate(mermi,transform.position + transform.forward * (10),transform.rotation) as GameObject;
+				var mermiclone = UnityEngine.Object.Instantiate(mermi,transform.position + transform.forward * 10,transform.rotation) as GameObject;
 				mermiclone.rigidbody.AddForce(this.transform.forward * mermihizi);
-				GameObject.Find("Govde").rigidbody.AddForce(this.transform.forward * -mermihizi * (25));
+				GameObject.Find("Govde").rigidbody.AddForce(this.transform.forward * -mermihizi * 25);
 				isReloading = true;
 			}
 		}
