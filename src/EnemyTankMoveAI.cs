@@ -319,8 +319,4 @@ public class EnemyTankMoveAI : MonoBehaviour
         motor.targetVelocity = -100f;
         GameObject.Find("TekerSol5(Enemy)").hingeJoint.motor = motor;
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -27,8 +27,4 @@ public class FollowTransform : MonoBehaviour
 			thisTransform.forward = targetTransform.forward;
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -43,8 +43,4 @@ public class HingeDonerGovdeRotate : MonoBehaviour
             ++i;
         }
     }
-
-    public virtual void Main()
-    {
-    }
 }

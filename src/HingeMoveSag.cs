@@ -60,8 +60,4 @@ public class HingeMoveSag : MonoBehaviour
         stopMotor.targetVelocity = 0f;
         this.hingeJoint.motor = stopMotor;
     }
-
-    public virtual void Main()
-    {
-    }
 }

@@ -108,8 +108,4 @@ public class HingeMoveSol : MonoBehaviour
 			}
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -53,8 +53,4 @@ public class MoveGunupdown : MonoBehaviour
 			transform.localEulerAngles = angles;
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -15,8 +15,4 @@ public class ParticleKiller : MonoBehaviour
 			UnityEngine.Object.Destroy(gameObject);
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

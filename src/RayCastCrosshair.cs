@@ -24,8 +24,4 @@ public class RayCastCrosshair : MonoBehaviour
 			CrosshairCube.rotation = Quaternion.FromToRotation(Vector3.up,hit.normal);
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -39,8 +39,4 @@ public class ScoreModifier : MonoBehaviour
 	{
 		score += amount;
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -14,8 +14,4 @@ public class SoundKiller : MonoBehaviour
 			UnityEngine.Object.Destroy(gameObject);
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

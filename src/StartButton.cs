@@ -35,8 +35,4 @@ public class StartButton : MonoBehaviour
 			}
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

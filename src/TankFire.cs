@@ -56,8 +56,4 @@ public class TankFire : MonoBehaviour
 			}
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -26,8 +26,4 @@ public class TankHeadDisable : MonoBehaviour
 			}
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

@@ -20,8 +20,4 @@ public class Teker_iz_ayarlayici : MonoBehaviour
 	{
 		this.gameObject.particleSystem.enableEmission = false;
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

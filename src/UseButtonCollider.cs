@@ -49,8 +49,4 @@ public class UseButtonCollider : MonoBehaviour
 			}
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

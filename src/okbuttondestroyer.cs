@@ -19,8 +19,4 @@ public class okbuttondestroyer : MonoBehaviour
 			}
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }

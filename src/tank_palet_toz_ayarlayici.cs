@@ -29,8 +29,4 @@ public class tank_palet_toz_ayarlayici : MonoBehaviour
 			}
 		}
 	}
-	
-	public virtual void Main()
-	{
-	}
 }
