@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine's object model (Object, GameObject, Component, Behaviour,
 // MonoBehaviour, Transform): a plain replacement, not Unity, so that the scripts in src/ build and
-// run here. Only what src/ and the example host in play/ use; the rules are in shared/DESIGN.md.
+// run here. Only what src/ and the example host in play/ use.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's physics, kept plain (shared/DESIGN.md): every collider is an
+// Stand-in for the Unity engine's physics, kept plain: every collider is an
 // axis-aligned box centred on its transform and sized by its scale; a Rigidbody moves by its
 // velocity; overlaps send the trigger and collision messages; a joint breaks above its breakForce.
 // No gravity and no contact response.
